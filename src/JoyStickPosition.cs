@@ -50,7 +50,7 @@ public class JoyStickPosition : MonoBehaviour
     {
         if (drag)
         {
-            Vector2 newPosition = Input.GetTouch(0).deltaPosition;
+            Vector2 newPosition = Input.GetTouch(0).position;
 
             // The first dragged frame only records a sample, so nothing moves until there is a
             // second one.
