@@ -87,8 +87,9 @@ static class Program {
 				Screen.height = y;
 				break;
 			case "sprite":
-				Find<UISprite>().width = x;
-				Find<UISprite>().height = y;
+				var sprite = Find<UISprite>();
+				sprite.width = x;
+				sprite.height = y;
 				break;
 		}
 	}
