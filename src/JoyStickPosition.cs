@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class JoyStickPosition : MonoBehaviour 
 {
     RectTransform recTransf; 
-    private Vector2 privTouchPosition;
+    private Vector2 prevTouchPosition;
     bool firstTouch = true;
     bool drag = false;
 
@@ -56,12 +56,12 @@ public class JoyStickPosition : MonoBehaviour
             // second one.
             if (!firstTouch)
             {
-                Vector2 difference = newPosition - privTouchPosition;
+                Vector2 difference = newPosition - prevTouchPosition;
                 recTransf.transform.localPosition += new Vector3(difference.x, difference.y, 0);
                 JoyStickControl();
             }
             else firstTouch = false;
-            privTouchPosition = newPosition;
+            prevTouchPosition = newPosition;
         }
         else
         {
