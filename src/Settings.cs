@@ -31,14 +31,14 @@ public class Settings : MonoBehaviour {
         // The value is stored as bool.ToString text, and Parse throws on any other string.
         tiltUsing = bool.Parse(PlayerPrefs.GetString("useTilt"));
         // Copied because setting isOn below can fire the toggles' change callbacks.
-        bool x = tiltUsing;
+        bool useTilt = tiltUsing;
 
         // Toggles are synced only in the first scene.
         if (Application.loadedLevel == 0) {
             tiltToggle.isOn = tiltUsing;
             stickToggle.isOn = !tiltUsing;
         }
-        UseTilt(x);
+        UseTilt(useTilt);
     }
 
     public void UseTilt(bool useTilt) {
